@@ -200,7 +200,7 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
         sw.WriteLine(stringaLog.ToUpper());
         sw.Close();
 
-        fenveza.BuscaSIPwebservice k = new fenveza.BuscaSIPwebservice();
+        BuscaSIPwebservice k = new BuscaSIPwebservice();
 
         System.String cadena = txtSip2.Text;
         string resultado = string.Empty;

@@ -296,7 +296,7 @@ public partial class _Default : System.Web.UI.Page
         objStreamWriter.Close();
 
 
-        dtvceres.BuscaTRIADAwebservice objBusqueda = new dtvceres.BuscaTRIADAwebservice();
+        BuscaTRIADAwebservice objBusqueda = new BuscaTRIADAwebservice();
 
         try
         {
@@ -465,7 +465,7 @@ public partial class _Default : System.Web.UI.Page
         objStreamWriter.Close();
 
 
-        dtvceres.BuscaSIPwebservice objBusqueda = new dtvceres.BuscaSIPwebservice();
+        BuscaSIPwebservice objBusqueda = new BuscaSIPwebservice();
         string vRespuesta = string.Empty;
 
         try

@@ -47,8 +47,8 @@ namespace SIP
             _hash.Add("NombreProvincia", @"\msg_respuesta\usu\loca\dirRes\prv\nomb\");
             _hash.Add("CodLocalidad", @"\msg_respuesta\usu\loca\dirRes\loc\loc_codi\");
             _hash.Add("NombreLocalidad", @"\msg_respuesta\usu\loca\dirRes\loc\loc_nomb\");
-            _hash.Add("CodTipoVia", @"\msg_respuesta\usu\loca\dirRes\cal\calcod\tiv\");
-            _hash.Add("TipoVia", @"\msg_respuesta\usu\loca\dirRes\cal\calcod\codi\");
+            _hash.Add("CodTipoVia", @"\msg_respuesta\usu\loca\dirRes\cal\calcod\codi\");
+            _hash.Add("TipoVia", @"\msg_respuesta\usu\loca\dirRes\cal\calcod\tiv\");
 
             _hash.Add("NombreVia", @"\msg_respuesta\usu\loca\dirRes\cal\calcod\nomb\");
             _hash.Add("NumPatio", @"\msg_respuesta\usu\loca\dirRes\espe\nume\");
@@ -67,16 +67,16 @@ namespace SIP
             _hash.Add("Modalidad", @"\msg_respuesta\usu\acre\mod\fincod\");
 
             _hash.Add("ModEntidad", @"\msg_respuesta\usu\acre\mod\codi\");
-            _hash.Add("ModCodigo", @"\msg_respuesta\usu\acre\mod\desc\");
-            _hash.Add("ModDesc", @"\msg_respuesta\usu\acre\mod\defa\");
-            _hash.Add("ModDEFA", @"\msg_respuesta\usu\acre\mod\fgra\");
-            _hash.Add("ModFGRA", @"\msg_respuesta\usu\acre\mod\aspr\");
-            _hash.Add("ModASPR", @"\msg_respuesta\usu\acre\mod\ases\");
-            _hash.Add("ModASES", @"\msg_respuesta\usu\acre\mod\asho\");
-            _hash.Add("ModASHO", @"\msg_respuesta\usu\acre\mod\asur\");
-            _hash.Add("ModASUR", @"\msg_respuesta\usu\acre\mod\fapr\");
-            _hash.Add("ModFPR", @"\msg_respuesta\usu\acre\mod\faes\");
-            _hash.Add("ModFAES", @"\msg_respuesta\usu\acre\mod\copr\");
+            _hash.Add("ModCodigo", @"\msg_respuesta\usu\acre\mod\codi\");
+            _hash.Add("ModDesc", @"\msg_respuesta\usu\acre\mod\desc\");
+            _hash.Add("ModDEFA", @"\msg_respuesta\usu\acre\mod\defa\");
+            _hash.Add("ModFGRA", @"\msg_respuesta\usu\acre\mod\fgra\");
+            _hash.Add("ModASPR", @"\msg_respuesta\usu\acre\mod\aspr\");
+            _hash.Add("ModASES", @"\msg_respuesta\usu\acre\mod\ases\");
+            _hash.Add("ModASHO", @"\msg_respuesta\usu\acre\mod\asho\");
+            _hash.Add("ModASUR", @"\msg_respuesta\usu\acre\mod\asur\");
+            _hash.Add("ModFPR", @"\msg_respuesta\usu\acre\mod\fapr\");
+            _hash.Add("ModFAES", @"\msg_respuesta\usu\acre\mod\faes\");
             _hash.Add("ModCOES", @"\msg_respuesta\usu\acre\mod\coes\");
             _hash.Add("ModAviso", @"\msg_respuesta\usu\acre\mod\aviso\");
             _hash.Add("ModGrado", @"\msg_respuesta\usu\acre\mod\grado\");
@@ -1236,7 +1236,7 @@ namespace SIP
                 {
                     // The whole answer is loaded into a read-only XPathDocument. Malformed XML
                     // throws here and is wrapped by the catch below.
-                    xpDoc = new XPathDocument(consulta.RespuestaSIP);
+                    xpDoc = new XPathDocument(new System.IO.StringReader(consulta.RespuestaSIP));
                     retorno = MapearResultado(xpDoc);
 	                    
                 }
