@@ -89,8 +89,13 @@ case "${1:-start}" in
     stop) stop ;;
     test)
         start
+        PYTHON=python3
+        if ! $PYTHON -c "import pytest" 2>/dev/null; then
+            PYTHON=/usr/bin/python3
+            $PYTHON -c "import pytest" 2>/dev/null || DEBIAN_FRONTEND=noninteractive apt-get install -y -q python3-pytest
+        fi
         set +e
-        python3 -m pytest -q tests
+        $PYTHON -m pytest -q tests
         status=$?
         stop
         exit $status

@@ -82,3 +82,13 @@ def soap(service, method, namespace, **params):
         reply = error.read().decode("utf-8")
     result = re.search(r"<%sResult>(.*)</%sResult>" % (method, method), reply, re.S)
     return html.unescape(result.group(1)) if result else reply
+
+
+def log_tail(name, before):
+    """The lines that the site's log `name` got since it had `before` lines."""
+    path = SITE_LOGS / name
+    return path.read_text(encoding="utf-8-sig").splitlines()[before:] if path.exists() else []
+
+
+def log_length(name):
+    return len(log_tail(name, 0))

@@ -228,6 +228,12 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
             this.Server.Transfer("Resultado.aspx", false);
 
         }
+        catch (System.Threading.ThreadAbortException)
+        {
+            // The transfer ends the request by aborting the thread; Mono does not always raise
+            // the abort again at the end of the catch below, and the page would go on.
+            throw;
+        }
         catch (Exception)
         {
             lblAviso.Text = "Número de SIP no encontrado." + "<br>" + "Esto puede deberse a un fallo en la conexión o a que el número de SIP no existe en la base de datos.";

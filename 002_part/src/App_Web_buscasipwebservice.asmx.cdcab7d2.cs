@@ -68,6 +68,7 @@ public class BuscaSIPwebservice : System.Web.Services.WebService
 		// schema is fetched.
 		xmlReaderSettings.XmlResolver = null;
 		XPathDocument xPathDocument = new XPathDocument(XmlReader.Create(streamReader, xmlReaderSettings));
+		httpWebResponse.Close();
 		XPathNavigator xPathNavigator = xPathDocument.CreateNavigator();
 		// Returns the parsed document re-serialized, so a response that is not well-formed XML
 		// throws here instead of being passed through.
