@@ -18,6 +18,7 @@ def test_members_reach_the_search_pages(browser):
 def test_wrong_password_and_outsiders_are_denied_and_logged(browser):
     for login, password, logo, log, line in (
             ("jperez", "mal", "ibtnSIP", "BuscaSip_Log.txt", ">>> NO AUTENTIFICADO <<< IP REQUEST: 127.0.0.1 USER: JPEREZ"),
+            ("lnunez", "mal", "ibtnTriada", "BuscaTriada_Log.txt", ">>> NO AUTENTIFICADO <<< IP REQUEST: 127.0.0.1 USER: LNUNEZ"),
             ("lnunez", "SoloTriada3", "ibtnSIP", "BuscaSip_Log.txt", ">>> NO PERTENECE AL GRUPO 'BUSCASIP' <<<"),
             ("jperez", "SoloSip2", "ibtnTriada", "BuscaTriada_Log.txt", ">>> NO PERTENECE AL GRUPO 'BUSCATRIADA' <<<")):
         before = log_length(log)

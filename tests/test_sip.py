@@ -38,9 +38,13 @@ def test_image_button_shows_then_hides_the_answer(browser):
     assert "txtCodigoXML" not in browser.page
 
 
-def test_empty_box_and_unknown_number(browser):
+def test_empty_box(browser):
     search(browser, "")
+    assert browser.title() == "Búsqueda en SIP"
     assert browser.text("lblAviso") == "Ningún criterio de búsqueda ha sido especificado."
+
+
+def test_unknown_number(browser):
     search(browser, "9999999")
     assert browser.title() == "Búsqueda en SIP"
     assert browser.text("lblAviso") == ("Número de SIP no encontrado.<br>Esto puede deberse a un fallo en la conexión "
