@@ -1,6 +1,7 @@
 """Helpers for the tests: a browser-like client of the site as `bash run.sh start` serves it."""
 import html
 import http.cookiejar
+import pathlib
 import re
 import urllib.parse
 import urllib.request
@@ -8,7 +9,7 @@ import urllib.request
 import pytest
 
 BASE = "http://127.0.0.1:8088/"
-SITE_LOGS = __import__("pathlib").Path(__file__).resolve().parent.parent / "site" / "Logs"
+SITE_LOGS = pathlib.Path(__file__).resolve().parent.parent / "site" / "Logs"
 
 
 class Browser:

@@ -72,8 +72,8 @@ def translate(sql, params):
     tokens = [t[1:] if t.startswith("N'") else t for t in tokens]
 
     def is_text(token):
-        return token.startswith("'") or isinstance(params.get(token[1:]), str) and token.startswith("@") \
-            or TYPES.get(token.strip("[]"), "int").startswith(("nvarchar", "varchar", "nchar", "char"))
+        return (token.startswith("'") or (token.startswith("@") and isinstance(params.get(token[1:]), str))
+                or TYPES.get(token.strip("[]"), "int").startswith(("nvarchar", "varchar", "nchar", "char")))
 
     def is_date_column(token):
         return TYPES.get(token.strip("[]")) == "datetime"
