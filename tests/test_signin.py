@@ -9,6 +9,7 @@ def test_members_reach_the_search_pages(browser):
     assert browser.title() == "Búsqueda en SIP"
     assert browser.text("lblEstaUd") == "Está ud. logueado como: "
     assert browser.text("lblLogueado") == "María García Sánchez"
+    assert '<a id="HyperLink1" href="Default.aspx"><img src="Flecha.gif" alt="Atrás" />' in browser.page
     sign_in(browser, "lnunez", "SoloTriada3", "ibtnTriada")
     assert browser.title() == "Búsqueda en TRIADA"
     assert 'name="txtApellido1"' in browser.page and 'name="Button1"' in browser.page

@@ -18,6 +18,7 @@ public partial class BuscaSIP
 
     protected override void FrameworkInitialize()
     {
+        AppRelativeVirtualPath = "~/BuscaSIP.aspx";
         base.FrameworkInitialize();
         BuildControlTree();
     }
