@@ -1,26 +1,28 @@
 using System;
-using System.Reflection;
+using System.ComponentModel;
 using SIP;
 
 /// <summary>
-/// Loads the patient of the SIP number given on the command line and prints what LoadFromSIP
-/// returned, then each property of the Paciente.
+/// Loads, in turn, the patient of each SIP number given on the command line, printing each property
+/// as the Paciente announces it through PropertyChanged, then what LoadFromSIP returned.
 /// </summary>
 public static class Program
 {
     public static int Main(string[] args)
     {
-        if (args.Length != 1)
+        if (args.Length == 0)
         {
-            Console.Error.WriteLine("Uso: Ejemplo.exe NUMSIP");
+            Console.Error.WriteLine("Uso: Ejemplo.exe NUMSIP [NUMSIP...]");
             return 2;
         }
-        Paciente paciente = new Paciente();
-        bool cargado = paciente.LoadFromSIP(args[0]);
-        Console.WriteLine("LoadFromSIP: " + cargado);
-        foreach (PropertyInfo propiedad in typeof(Paciente).GetProperties())
+        foreach (string numsip in args)
         {
-            Console.WriteLine(propiedad.Name + ": " + propiedad.GetValue(paciente, null));
+            Paciente paciente = new Paciente();
+            paciente.PropertyChanged += delegate(object sender, PropertyChangedEventArgs e)
+            {
+                Console.WriteLine(e.PropertyName + ": " + typeof(Paciente).GetProperty(e.PropertyName).GetValue(sender, null));
+            };
+            Console.WriteLine("LoadFromSIP: " + paciente.LoadFromSIP(numsip));
         }
         return 0;
     }

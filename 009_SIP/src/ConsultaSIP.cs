@@ -144,6 +144,7 @@ namespace SIP
             // well-formed XML throws here and Consultar reports FalloCarga.
             XPathDocument conversor = new XPathDocument(XmlReader.Create(streamReader, settings));
             string salida = conversor.CreateNavigator().InnerXml;
+            httpWebResponse.Close();
             return salida;
         }
     }

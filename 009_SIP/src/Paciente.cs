@@ -146,7 +146,7 @@ namespace SIP
                 if (_apellido2 == value)
                     return;
                 _apellido2 = value;
-                OnChanged("_apellido2");
+                OnChanged("Apellido2");
             }
         }
 
@@ -158,7 +158,7 @@ namespace SIP
                 if (_nombre == value)
                     return;
                 _nombre = value;
-                OnChanged("_nombre");
+                OnChanged("Nombre");
             }
         }
 
@@ -170,7 +170,7 @@ namespace SIP
                 if (_nif == value)
                     return;
                 _nif = value;
-                OnChanged("_nif");
+                OnChanged("NIF");
             }
         }
 
@@ -184,7 +184,7 @@ namespace SIP
                 if (_fechaNac == value)
                     return;
                 _fechaNac = value;
-                OnChanged("_fechaNac");
+                OnChanged("FechaNac");
             }
         }
 
@@ -196,7 +196,7 @@ namespace SIP
                 if (_sexo == value)
                     return;
                 _sexo = value;
-                OnChanged("_sexo");
+                OnChanged("Sexo");
             }
         }
 
@@ -208,7 +208,7 @@ namespace SIP
                 if (_codPaisNac == value)
                     return;
                 _codPaisNac = value;
-                OnChanged("_codPaisNac");
+                OnChanged("CodPaisNac");
             }
         }
 
@@ -220,7 +220,7 @@ namespace SIP
                 if (_paisNac == value)
                     return;
                 _paisNac = value;
-                OnChanged("_paisNac");
+                OnChanged("PaisNac");
             }
         }
 
@@ -232,7 +232,7 @@ namespace SIP
                 if (_codLocalidadNac == value)
                     return;
                 _codLocalidadNac = value;
-                OnChanged("_codLocalidadNac");
+                OnChanged("CodLocalidadNac");
             }
         }
 
@@ -244,7 +244,7 @@ namespace SIP
                 if (_localidadNac == value)
                     return;
                 _localidadNac = value;
-                OnChanged("_localidadNac");
+                OnChanged("LocalidadNac");
             }
         }
 
@@ -256,7 +256,7 @@ namespace SIP
                 if (_codProvinciaNac == value)
                     return;
                 _codProvinciaNac = value;
-                OnChanged("_codProvinciaNac");
+                OnChanged("CodProvinciaNac");
             }
         }
 
@@ -268,7 +268,7 @@ namespace SIP
                 if (_provinciaNac == value)
                     return;
                 _provinciaNac = value;
-                OnChanged("_provinciaNac");
+                OnChanged("ProvinciaNac");
             }
         }
 
@@ -280,7 +280,7 @@ namespace SIP
                 if (_codigoCIP == value)
                     return;
                 _codigoCIP = value;
-                OnChanged("_codigoCIP");
+                OnChanged("CodigoCIP");
             }
         }
 
@@ -292,7 +292,7 @@ namespace SIP
                 if (_codProvincia == value)
                     return;
                 _codProvincia = value;
-                OnChanged("_codProvincia");
+                OnChanged("CodProvincia");
             }
         }
 
@@ -304,7 +304,7 @@ namespace SIP
                 if (_nombreProvincia == value)
                     return;
                 _nombreProvincia = value;
-                OnChanged("_nombreProvincia");
+                OnChanged("NombreProvincia");
             }
         }
 
@@ -316,7 +316,7 @@ namespace SIP
                 if (_codlocalidad == value)
                     return;
                 _codlocalidad = value;
-                OnChanged("_codlocalidad");
+                OnChanged("CodLocalidad");
             }
         }
         
@@ -328,7 +328,7 @@ namespace SIP
                 if (_nombreLocalidad == value)
                     return;
                 _nombreLocalidad = value;
-                OnChanged("_nombreLocalidad");
+                OnChanged("NombreLocalidad");
             }
         }
 
@@ -340,7 +340,7 @@ namespace SIP
                 if (_codTipoVia == value)
                     return;
                 _codTipoVia = value;
-                OnChanged("_codTipoVia");
+                OnChanged("CodTipoVia");
             }
         }
 
@@ -352,7 +352,7 @@ namespace SIP
                 if (_tipoVia == value)
                     return;
                 _tipoVia = value;
-                OnChanged("_tipoVia");
+                OnChanged("TipoVia");
             }
         }
 
@@ -364,7 +364,7 @@ namespace SIP
                 if (_nombreVia == value)
                     return;
                 _nombreVia = value;
-                OnChanged("_nombreVia");
+                OnChanged("NombreVia");
             }
         }
         public Int32 NumPatio
@@ -375,7 +375,7 @@ namespace SIP
                 if (_numPatio == value)
                     return;
                 _numPatio = value;
-                OnChanged("_numPatio");
+                OnChanged("NumPatio");
             }
         }
 
@@ -387,7 +387,7 @@ namespace SIP
                 if (_numPiso == value)
                     return;
                 _numPiso = value;
-                OnChanged("_numPiso");
+                OnChanged("NumPiso");
             }
         }
         
@@ -399,7 +399,7 @@ namespace SIP
                 if (_numPuerta == value)
                     return;
                 _numPuerta = value;
-                OnChanged("_numPuerta");
+                OnChanged("NumPuerta");
             }
         }        
         public Int32 CodPostal
@@ -410,7 +410,7 @@ namespace SIP
                 if (_codPostal == value)
                     return;
                 _codPostal = value;
-                OnChanged("_codPostal");
+                OnChanged("CodPostal");
             }
         }
 
@@ -422,7 +422,7 @@ namespace SIP
                 if (_codArea == value)
                     return;
                 _codArea = value;
-                OnChanged("_codArea");
+                OnChanged("CodArea");
             }
         }
 
@@ -434,7 +434,7 @@ namespace SIP
                 if (_nombreArea == value)
                     return;
                 _nombreArea = value;
-                OnChanged("_nombreArea");
+                OnChanged("NombreArea");
             }
         }
 
@@ -446,7 +446,7 @@ namespace SIP
                 if (_codPoblacion == value)
                     return;
                 _codPoblacion = value;
-                OnChanged("_codPoblacion");
+                OnChanged("CodPoblacion");
             }
         }
 
@@ -458,7 +458,7 @@ namespace SIP
                 if (_nombrePoblacion == value)
                     return;
                 _nombrePoblacion = value;
-                OnChanged("_nombrePoblacion");
+                OnChanged("NombrePoblacion");
             }
         }
 
@@ -473,7 +473,7 @@ namespace SIP
                 if (_revisar == value)
                     return;
                 _revisar = value;
-                OnChanged("_revisar");
+                OnChanged("Revisar");
             }
         }
 
@@ -485,7 +485,7 @@ namespace SIP
                 if (_telefono == value)
                     return;
                 _telefono = value;
-                OnChanged("_telefono");
+                OnChanged("Telefono");
             }
         }
 
@@ -497,7 +497,7 @@ namespace SIP
                 if (_recibeCorreo == value)
                     return;
                 _recibeCorreo = value;
-                OnChanged("_recibeCorreo");
+                OnChanged("RecibeCorreo");
             }
         }
 
@@ -509,7 +509,7 @@ namespace SIP
                 if (_numSS == value)
                     return;
                 _numSS = value;
-                OnChanged("_numSS");
+                OnChanged("NumSS");
             }
         }
 
@@ -521,7 +521,7 @@ namespace SIP
                 if (_esTitular == value)
                     return;
                 _esTitular = value;
-                OnChanged("_esTitular");
+                OnChanged("EsTitular");
             }
         }
 
@@ -533,7 +533,7 @@ namespace SIP
                 if (_modalidad == value)
                     return;
                 _modalidad = value;
-                OnChanged("_modalidad");
+                OnChanged("Modalidad");
             }
         }
 
@@ -545,7 +545,7 @@ namespace SIP
                 if (_modEntidad == value)
                     return;
                 _modEntidad = value;
-                OnChanged("_modEntidad");
+                OnChanged("ModEntidad");
             }
         }
 
@@ -557,7 +557,7 @@ namespace SIP
                 if (_modCodigo == value)
                     return;
                 _modCodigo = value;
-                OnChanged("_modCodigo");
+                OnChanged("ModCodigo");
             }
         }
 
@@ -569,7 +569,7 @@ namespace SIP
                 if (_modDesc == value)
                     return;
                 _modDesc = value;
-                OnChanged("_modDesc");
+                OnChanged("ModDesc");
             }
         }
 
@@ -581,7 +581,7 @@ namespace SIP
                 if (_modDEFA == value)
                     return;
                 _modDEFA = value;
-                OnChanged("_modDEFA");
+                OnChanged("ModDEFA");
             }
         }
 
@@ -593,7 +593,7 @@ namespace SIP
                 if (_modFGRA == value)
                     return;
                 _modFGRA = value;
-                OnChanged("_modFGRA");
+                OnChanged("ModFGRA");
             }
         }
 
@@ -605,7 +605,7 @@ namespace SIP
                 if (_modASPR == value)
                     return;
                 _modASPR = value;
-                OnChanged("_modASPR");
+                OnChanged("ModASPR");
             }
         }
 
@@ -617,7 +617,7 @@ namespace SIP
                 if (_modASES == value)
                     return;
                 _modASES = value;
-                OnChanged("_modASES");
+                OnChanged("ModASES");
             }
         }
 
@@ -629,7 +629,7 @@ namespace SIP
                 if (_modASHO == value)
                     return;
                 _modASHO = value;
-                OnChanged("_modASHO");
+                OnChanged("ModASHO");
             }
         }
 
@@ -641,7 +641,7 @@ namespace SIP
                 if (_modASUR == value)
                     return;
                 _modASUR = value;
-                OnChanged("_modASUR");
+                OnChanged("ModASUR");
             }
         }
 
@@ -653,7 +653,7 @@ namespace SIP
                 if (_modFPR == value)
                     return;
                 _modFPR = value;
-                OnChanged("_modFPR");
+                OnChanged("ModFPR");
             }
         }
 
@@ -665,7 +665,7 @@ namespace SIP
                 if (_modFAES == value)
                     return;
                 _modFAES = value;
-                OnChanged("_modFAES");
+                OnChanged("ModFAES");
             }
         }
 
@@ -677,7 +677,7 @@ namespace SIP
                 if (_modCOES == value)
                     return;
                 _modCOES = value;
-                OnChanged("_modCOES");
+                OnChanged("ModCOES");
             }
         }
        
@@ -689,7 +689,7 @@ namespace SIP
                 if (_modAviso == value)
                     return;
                 _modAviso = value;
-                OnChanged("_modAviso");
+                OnChanged("ModAviso");
             }
         }
 
@@ -701,7 +701,7 @@ namespace SIP
                 if (_modGrado == value)
                     return;
                 _modGrado = value;
-                OnChanged("_modGrado");
+                OnChanged("ModGrado");
             }
         }
 
@@ -713,7 +713,7 @@ namespace SIP
                 if (_codregimenRAS == value)
                     return;
                 _codregimenRAS = value;
-                OnChanged("_codregimenRAS");
+                OnChanged("CodRegimenRAS");
             }
         }
 
@@ -725,7 +725,7 @@ namespace SIP
                 if (_situacionRAS == value)
                     return;
                 _situacionRAS = value;
-                OnChanged("_situacionRAS");
+                OnChanged("SituacionRAS");
             }
         }
         
@@ -741,7 +741,7 @@ namespace SIP
                 if (_descripcionRAS == value)
                     return;
                 _descripcionRAS = value;
-                OnChanged("_descripcionRAS");
+                OnChanged("DescripcionRAS");
             }
         }
 
@@ -753,7 +753,7 @@ namespace SIP
                 if (_fechaAcreditacion == value)
                     return;
                 _fechaAcreditacion = value;
-                OnChanged("_fechaAcreditacion");
+                OnChanged("FechaAcreditacion");
             }
         }
 
@@ -765,7 +765,7 @@ namespace SIP
                 if (_codEmpadronamiento == value)
                     return;
                 _codEmpadronamiento = value;
-                OnChanged("_codEmpadronamiento");
+                OnChanged("CodEmpadronamiento");
             }
         }
 
@@ -777,7 +777,7 @@ namespace SIP
                 if (_situacionEmpadronamiento == value)
                     return;
                 _situacionEmpadronamiento = value;
-                OnChanged("_situacionEmpadronamiento");
+                OnChanged("SituacionEmpadronamiento");
             }
         }
 
@@ -789,7 +789,7 @@ namespace SIP
                 if (_codComunidad == value)
                     return;
                 _codComunidad = value;
-                OnChanged("_codComunidad");
+                OnChanged("CodComunidad");
             }
         }
 
@@ -801,7 +801,7 @@ namespace SIP
                 if (_nombreComunidad == value)
                     return;
                 _nombreComunidad = value;
-                OnChanged("_nombreComunidad");
+                OnChanged("NombreComunidad");
             }
         }
 
@@ -813,7 +813,7 @@ namespace SIP
                 if (_codPais == value)
                     return;
                 _codPais = value;
-                OnChanged("_codPais");
+                OnChanged("CodPais");
             }
         }
 
@@ -825,7 +825,7 @@ namespace SIP
                 if (_nombrePais == value)
                     return;
                 _nombrePais = value;
-                OnChanged("_nombrePais");
+                OnChanged("NombrePais");
             }
         }
 
@@ -837,7 +837,7 @@ namespace SIP
                 if (_codCentro == value)
                     return;
                 _codCentro = value;
-                OnChanged("_codCentro");
+                OnChanged("CodCentro");
             }
         }
 
@@ -849,7 +849,7 @@ namespace SIP
                 if (_nombreCentro == value)
                     return;
                 _nombreCentro = value;
-                OnChanged("_nombreCentro");
+                OnChanged("NombreCentro");
             }
         }
 
@@ -861,7 +861,7 @@ namespace SIP
                 if (_claveMedica == value)
                     return;
                 _claveMedica = value;
-                OnChanged("_claveMedica");
+                OnChanged("ClaveMedica");
             }
         }
 
@@ -873,7 +873,7 @@ namespace SIP
                 if (_motivoCambio == value)
                     return;
                 _motivoCambio = value;
-                OnChanged("_motivoCambio");
+                OnChanged("MotivoCambio");
             }
         }
 
@@ -885,7 +885,7 @@ namespace SIP
                 if (_fechaAsignacion == value)
                     return;
                 _fechaAsignacion = value;
-                OnChanged("_fechaAsignacion");
+                OnChanged("FechaAsignacion");
             }
         }
 
@@ -897,7 +897,7 @@ namespace SIP
                 if (_nifMedico == value)
                     return;
                 _nifMedico = value;
-                OnChanged("_nifMedico");
+                OnChanged("NifMedico");
             }
         }
 
@@ -909,7 +909,7 @@ namespace SIP
                 if (_nombreCompletoMedico == value)
                     return;
                 _nombreCompletoMedico = value;
-                OnChanged("_nombreCompletoMedico");
+                OnChanged("NombreCompletoMedico");
             }
         }
 
@@ -921,7 +921,7 @@ namespace SIP
                 if (_codMedico == value)
                     return;
                 _codMedico = value;
-                OnChanged("_codMedico");
+                OnChanged("CodMedico");
             }
         }
 
@@ -933,7 +933,7 @@ namespace SIP
                 if (_descMedico == value)
                     return;
                 _descMedico = value;
-                OnChanged("_descMedico");
+                OnChanged("DescMedico");
             }
         }
 
@@ -945,7 +945,7 @@ namespace SIP
                 if (_claveMod == value)
                     return;
                 _claveMod = value;
-                OnChanged("_claveMod");
+                OnChanged("ClaveMod");
             }
         }
 
@@ -957,7 +957,7 @@ namespace SIP
                 if (_codHospital == value)
                     return;
                 _codHospital = value;
-                OnChanged("_codHospital");
+                OnChanged("CodHospital");
             }
         }
 
@@ -969,7 +969,7 @@ namespace SIP
                 if (_nombreHospital == value)
                     return;
                 _nombreHospital = value;
-                OnChanged("_nombreHospital");
+                OnChanged("NombreHospital");
             }
         }
        
@@ -981,7 +981,7 @@ namespace SIP
                 if (_codSituacion == value)
                     return;
                 _codSituacion = value;
-                OnChanged("_codSituacion");
+                OnChanged("CodSituacion");
             }
         }
 
@@ -993,7 +993,7 @@ namespace SIP
                 if (_descSituacion == value)
                     return;
                 _descSituacion = value;
-                OnChanged("_descSituacion");
+                OnChanged("DescrSituacion");
             }
         }
 
@@ -1005,7 +1005,7 @@ namespace SIP
                 if (_fechaSituacion == value)
                     return;
                 _fechaSituacion = value;
-                OnChanged("_fechaSituacion");
+                OnChanged("FechaSituacion");
             }
         }
 
@@ -1020,7 +1020,7 @@ namespace SIP
                 if (_codTarjeta == value)
                     return;
                 _codTarjeta = value;
-                OnChanged("_codTarjeta");
+                OnChanged("CodTarjeta");
             }
         }
 
@@ -1032,7 +1032,7 @@ namespace SIP
                 if (_descTarjeta == value)
                     return;
                 _descTarjeta = value;
-                OnChanged("_descTarjeta");
+                OnChanged("DescTarjeta");
             }
         }
         
@@ -1044,7 +1044,7 @@ namespace SIP
                 if (_fechaEmision == value)
                     return;
                 _fechaEmision = value;
-                OnChanged("_fechaEmision");
+                OnChanged("FechaEmision");
             }
         }
 
@@ -1056,7 +1056,7 @@ namespace SIP
                 if (_usuarioSIP == value)
                     return;
                 _usuarioSIP = value;
-                OnChanged("_usuarioSIP");
+                OnChanged("UsuarioSIP");
             }
         }
 
@@ -1068,7 +1068,7 @@ namespace SIP
                 if (_fechaAltaSIP == value)
                     return;
                 _fechaAltaSIP = value;
-                OnChanged("_fechaAltaSIP");
+                OnChanged("FechaAltaSIP");
             }
         }
 
@@ -1080,7 +1080,7 @@ namespace SIP
                 if (_fechaUltimaActualizacion == value)
                     return;
                 _fechaUltimaActualizacion = value;
-                OnChanged("_fechaUltimaActualizacion");
+                OnChanged("FechaUltimaActualizacion");
             }
         }
 
@@ -1092,7 +1092,7 @@ namespace SIP
                 if (_existeIncidenciaMedia == value)
                     return;
                 _existeIncidenciaMedia = value;
-                OnChanged("_existeIncidenciaMedia");
+                OnChanged("ExisteIncidenciaMedia");
             }
         }
 
@@ -1104,7 +1104,7 @@ namespace SIP
                 if (_existeIncidenciaLeve == value)
                     return;
                 _existeIncidenciaLeve = value;
-                OnChanged("_existeIncidenciaLeve");
+                OnChanged("ExisteIncidenciaLeve");
             }
         }
         #endregion
