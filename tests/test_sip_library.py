@@ -23,7 +23,8 @@ def run(*numbers, folder=EXAMPLE):
 
 def test_example_loads_several_patients_in_one_process():
     first, second, third, again, unknown = run("1234567", "2345678", "3456789", "1234567", "7654321")
-    assert [first["LoadFromSIP"], third["LoadFromSIP"], again == first] == ["True", "True", True]
+    assert first["LoadFromSIP"] == third["LoadFromSIP"] == "True"
+    assert again == first
     assert (third["Nombre"], third["Apellido2"]) == ("ANA", "GARCÍA")
     assert unknown == {"LoadFromSIP": "False"}
     expected = {
