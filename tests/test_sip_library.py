@@ -33,7 +33,8 @@ def test_example_loads_several_patients_in_one_process():
         "CodTipoVia": "2", "TipoVia": "AVENIDA", "NombreVia": "de la Libertad", "NumPatio": "45", "NumPiso": "1",
         "NumPuerta": "2", "CodPostal": "3205", "Telefono": "965440011", "NumSS": "030098765432", "Revisar": "True",
         "ModCodigo": "2", "ModDesc": "Pensionista", "ModDEFA": "True", "ModASES": "True", "ModASUR": "True",
-        "ModFAES": "True", "CodLocalidad": "3065", "NombreCentro": "Centro de Salud Carrús",
+        "ModFAES": "True", "DescripcionRAS": "Régimen de pensionistas", "CodLocalidad": "3065",
+        "NombreCentro": "Centro de Salud Carrús",
         "NombreCompletoMedico": "Elena Vidal Soler", "NombreHospital": "Hospital General de Elche", "CodTarjeta": "P",
         "FechaEmision": "02/01/2011 00:00:00", "FechaUltimaActualizacion": "06/30/2025 00:00:00"}
     assert {key: second.get(key) for key in expected} == expected

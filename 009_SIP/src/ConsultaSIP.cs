@@ -75,6 +75,7 @@ namespace SIP
         /// <returns>si la consulta ha ido bien</returns>
         public bool Consultar(string numsip)
         {
+            _codError = CodigosError.OK;
             try
             {
                 string peticion = this.peticionXML(numsip);
@@ -89,8 +90,7 @@ namespace SIP
             }
             // The time is recorded on every call, whether it succeeds or fails.
             _fechaUltimaConsulta = System.DateTime.Now;
-            // Only a failed request changes the code; a later successful call returns false if an
-            // earlier one failed, because nothing resets it to OK.
+            // Each call starts from OK, so only a failure in this call makes it return false.
             return (_codError == CodigosError.OK);
         }
 

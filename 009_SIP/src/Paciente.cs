@@ -729,11 +729,7 @@ namespace SIP
             }
         }
         
-        /// <summary>
-        /// Typed as Int32, so loading it from text needs numeric content. Other text throws
-        /// FormatException.
-        /// </summary>
-        public Int32 DescripcionRAS
+        public string DescripcionRAS
         {
             get { return _descripcionRAS; }
             set
@@ -1166,7 +1162,7 @@ namespace SIP
         private Int32 _modGrado;
         private Int32 _codregimenRAS;
         private Int32 _situacionRAS;
-        private Int32 _descripcionRAS;
+        private string _descripcionRAS;
         private DateTime _fechaAcreditacion;
         private Int32 _codEmpadronamiento;
         private string _situacionEmpadronamiento;
