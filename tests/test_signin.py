@@ -21,12 +21,17 @@ def test_wrong_password_and_outsiders_are_denied_and_logged(browser):
             ("jperez", "mal", "ibtnSIP", "BuscaSip_Log.txt", ">>> NO AUTENTIFICADO <<< IP REQUEST: 127.0.0.1 USER: JPEREZ"),
             ("lnunez", "mal", "ibtnTriada", "BuscaTriada_Log.txt", ">>> NO AUTENTIFICADO <<< IP REQUEST: 127.0.0.1 USER: LNUNEZ"),
             ("lnunez", "SoloTriada3", "ibtnSIP", "BuscaSip_Log.txt", ">>> NO PERTENECE AL GRUPO 'BUSCASIP' <<<"),
-            ("jperez", "SoloSip2", "ibtnTriada", "BuscaTriada_Log.txt", ">>> NO PERTENECE AL GRUPO 'BUSCATRIADA' <<<")):
+            ("jperez", "SoloSip2", "ibtnTriada", "BuscaTriada_Log.txt", ">>> NO PERTENECE AL GRUPO 'BUSCATRIADA' <<<"),
+            # rvidal's groups only start with the search pages' group names
+            ("rvidal", "Gestion5", "ibtnSIP", "BuscaSip_Log.txt", ">>> NO PERTENECE AL GRUPO 'BUSCASIP' <<<"),
+            ("rvidal", "Gestion5", "ibtnTriada", "BuscaTriada_Log.txt", ">>> NO PERTENECE AL GRUPO 'BUSCATRIADA' <<<")):
         before = log_length(log)
         sign_in(browser, login, password, logo)
         assert browser.title() == "ACCESO DENEGADO", (login, logo)
         added = log_tail(log, before)
         assert len(added) == 1 and line in added[0]
+    browser.get("BuscaSIP.aspx")  # not reached through the sign-in page
+    assert browser.title() == "ACCESO DENEGADO"
 
 
 def test_a_name_with_a_filter_character_matches_only_itself(browser):
@@ -38,8 +43,9 @@ def test_a_name_with_a_filter_character_matches_only_itself(browser):
 
 
 def test_services_refuse_whom_the_directory_does_not_allow():
-    assert soap("BuscaSIPwebservice.asmx", "busca_SIP", "BuscaSIP", SIP="1234567", usuario="jperez*", contrasenya="Ninguno4") == DENIED
     criteria = dict(sip="1234567", dni="", nombre="", apellido1="", apellido2="", dia="", mes="", anyo="")
-    assert soap("BuscaTRIADAwebservice.asmx", "busca_TRIADA", "BuscaTRIADA", usuario="jperez*", contrasenya="Ninguno4", **criteria) == DENIED
+    for login, password in (("jperez*", "Ninguno4"), ("rvidal", "Gestion5")):
+        assert soap("BuscaSIPwebservice.asmx", "busca_SIP", "BuscaSIP", SIP="1234567", usuario=login, contrasenya=password) == DENIED
+        assert soap("BuscaTRIADAwebservice.asmx", "busca_TRIADA", "BuscaTRIADA", usuario=login, contrasenya=password, **criteria) == DENIED
     assert soap("BuscaTRIADAwebservice.asmx", "busca_TRIADA", "BuscaTRIADA", usuario="lnunez", contrasenya="mal", **criteria) \
         == "<respuesta>USTED NO TIENE PERMISO PARA CONSULTAR ESTA BASE DE DATOS. (!Auth)</respuesta>"

@@ -43,10 +43,11 @@ def test_search_by_each_criterion(browser):
     assert browser.text("lblCuenta") == "Se han encontrado 55 coincidencias."
 
 
-def test_dni_letter_and_its_x_and_y_forms():
+def test_dni_letter_and_its_x_y_and_z_forms():
     assert service(dni="12345678") == ["1234567"]  # 12345678Z
     assert service(dni="x1234567") == ["2345678"]  # X1234567L
     assert service(dni="Y1234567") == ["3456789"]  # Y1234567X: computed from 11234567
+    assert service(dni="Z1234567") == ["4567890"]  # Z1234567R: computed from 21234567
 
 
 def test_a_month_runs_to_its_last_day():
@@ -62,7 +63,8 @@ def test_a_month_runs_to_its_last_day():
 def test_impossible_dates_and_no_criterion(browser):
     search(browser)
     assert browser.text("lblAviso") == "Ningún criterio de búsqueda ha sido especificado."
-    for day, month, year in (("31", "4", "1975"), ("29", "2", "1999"), ("29", "2", "1900"), ("1", "13", "1975"), ("32", "1", "1975")):
+    for day, month, year in (("31", "4", "1975"), ("29", "2", "1999"), ("29", "2", "1900"), ("1", "13", "1975"), ("32", "1", "1975"),
+                             ("1", "1", "19x5"), ("1o", "1", "1975")):
         search(browser, txtDia=day, txtMes=month, txtAnyo=year)
         assert browser.text("lblAviso") == "Fecha incorrecta.", (day, month, year)
         assert rows(browser) == []

@@ -81,8 +81,8 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
 
         if (!IsPostBack)
         {
-            lblUser.Text = this.Context.Items["user"].ToString();
-            lblPass.Text = this.Context.Items["pass"].ToString();
+            lblUser.Text = Convert.ToString(this.Context.Items["user"]);
+            lblPass.Text = Convert.ToString(this.Context.Items["pass"]);
         }
 
         string user1 = lblUser.Text;
@@ -115,7 +115,7 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
                     {
                         info = result1.Properties[myKey][i].ToString();
 
-                        if (info.Contains("CN=BuscaSip"))
+                        if (info.StartsWith("CN=BuscaSip,"))
                         {
                             isMember = true;
                         }
@@ -145,7 +145,8 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
                 {
                     for (int i = 0; i < result1.Properties[myKey].Count; i++)
                     {
-                        lblLogueado.Text = result1.Properties[myKey][i].ToString();
+                        if (myKey == "displayname")
+                            lblLogueado.Text = result1.Properties[myKey][i].ToString();
                     }
                 }
             }

@@ -106,10 +106,9 @@ public class BuscaSIPwebservice : System.Web.Services.WebService
 					{
 						for (int i = 0; i < searchResult.Properties[propertyName].Count; ++i)
 						{
-							// The match is a plain substring test over every loaded property
-							// value, so any group whose DN contains this text passes, including
-							// longer names that start with it.
-							if (searchResult.Properties[propertyName][i].ToString().Contains("CN=BuscaSip"))
+							// Only a value that is the group's own DN passes; the comma keeps out
+							// longer group names that start with it.
+							if (searchResult.Properties[propertyName][i].ToString().StartsWith("CN=BuscaSip,"))
 							{
 								flag = true;
 							}

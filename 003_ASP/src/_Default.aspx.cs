@@ -61,11 +61,12 @@ public partial class _Default : System.Web.UI.Page
     {
         
         Title = "Búsqueda en TRIADA";
+        this.RegisterRequiresViewStateEncryption();
         string ipAddr = Context.Request.UserHostAddress;
         if (IsPostBack == false) 
         {
-        lblUser.Text = this.Context.Items["user"].ToString(); 
-        lblPass.Text = this.Context.Items["pass"].ToString();  
+        lblUser.Text = Convert.ToString(this.Context.Items["user"]); 
+        lblPass.Text = Convert.ToString(this.Context.Items["pass"]);  
         }
 
         string m_User = lblUser.Text;
@@ -94,7 +95,7 @@ public partial class _Default : System.Web.UI.Page
                 foreach (string key in res1.Properties.PropertyNames)
                 {
                     for (int i = 0; i < res1.Properties[key].Count; i++)
-                    { if (res1.Properties[key][i].ToString().Contains("CN=BuscaTriada"))
+                    { if (res1.Properties[key][i].ToString().StartsWith("CN=BuscaTriada,"))
                         {
                             bExiste = true;
                         }
@@ -128,7 +129,8 @@ public partial class _Default : System.Web.UI.Page
                     {
                         for (int i = 0; i < res1.Properties[key].Count; i++)
                         {
-                            lblLogueado.Text = res1.Properties[key][i].ToString();
+                            if (key == "displayname")
+                                lblLogueado.Text = res1.Properties[key][i].ToString();
                         }
                     }
                 }
@@ -222,10 +224,14 @@ public partial class _Default : System.Web.UI.Page
 
         if (txtAnyo.Text.Length > 0)
         {
-            i_Anyo = int.Parse(txtAnyo.Text);
+            if (!int.TryParse(txtAnyo.Text, out i_Anyo))
+            {
+                lblAviso.Text = "Fecha incorrecta.";
+                return;
+            }
             if (txtMes.Text.Length > 0)
             {
-                i_Mes = int.Parse(txtMes.Text);
+                int.TryParse(txtMes.Text, out i_Mes); //Si no es un número queda a 0 y se rechaza abajo
                 if (i_Mes < 1 || i_Mes > 12)
                 {
                     lblAviso.Text = "Fecha incorrecta.";
@@ -233,7 +239,7 @@ public partial class _Default : System.Web.UI.Page
                 }
                 if (txtDia.Text.Length > 0)
                 {
-                    i_Dia = int.Parse(txtDia.Text);
+                    int.TryParse(txtDia.Text, out i_Dia); //Si no es un número queda a 0 y se rechaza abajo
                     if (i_Dia < 1 || i_Dia > 31)
                     {
                         lblAviso.Text = "Fecha incorrecta.";

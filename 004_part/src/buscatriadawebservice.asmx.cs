@@ -114,13 +114,13 @@ public class BuscaTRIADAwebservice : System.Web.Services.WebService {
 
                 Boolean tieneelPermiso = false;
 
-                // Every loaded property value is scanned, and a plain substring match on
-                // "CN=BuscaTriada" anywhere in it grants access.
+                // Every loaded property value is scanned, and only one that is the group's own DN,
+                // starting "CN=BuscaTriada,", grants access.
                 foreach (String name in result.Properties.PropertyNames)
                 {
                     for (int i = 0; i < result.Properties[name].Count; i++)
                     {
-                        if (result.Properties[name][i].ToString().Contains("CN=BuscaTriada"))
+                        if (result.Properties[name][i].ToString().StartsWith("CN=BuscaTriada,"))
                         {
                             tieneelPermiso = true;
                         }
@@ -243,9 +243,15 @@ public class BuscaTRIADAwebservice : System.Web.Services.WebService {
                 }
                 else if (dni[0] == 'Y' || dni[0] == 'y')
                 {
-                    // A leading Y becomes a leading 1 before the letter is computed, so Y1234567
-                    // is computed from 11234567. A leading X is simply dropped.
+                    // A leading Y becomes a leading 1, and a leading Z a leading 2, before the letter
+                    // is computed, so Y1234567 is computed from 11234567. A leading X is simply
+                    // dropped.
                     string dni_toint = "1" + dni.Substring(1);
+                    dni_valor = Convert.ToInt32(dni_toint);
+                }
+                else if (dni[0] == 'Z' || dni[0] == 'z')
+                {
+                    string dni_toint = "2" + dni.Substring(1);
                     dni_valor = Convert.ToInt32(dni_toint);
                 }
                 //casos normales de DNI

@@ -183,7 +183,7 @@ namespace ASP {
             // The whole 8-character value must match: the first character is an X or Y in either
             // case, or a digit, and seven digits follow. For example, 12345678 and x1234567 pass,
             // while 1234567 (7 characters) fails.
-            @__ctrl.ValidationExpression = "([X|x|Y|y|0-9][0-9]{7})";
+            @__ctrl.ValidationExpression = "([XxYy0-9][0-9]{7})";
             return @__ctrl;
         }
         
