@@ -22,7 +22,7 @@ install() {
 
 build() {
     dotnet build -nologo -v q BuscaSIP-Triada.csproj
-    dotnet build -nologo -v q 009_SIP/Ejemplo/Ejemplo.csproj
+    dotnet build -nologo -v q SIP/Ejemplo/Ejemplo.csproj
 }
 
 stop() {

@@ -1,9 +1,9 @@
-"""The SIP client library's example (009_SIP/Ejemplo), run as the README says."""
+"""The SIP client library's example (SIP/Ejemplo), run as the README says."""
 import pathlib
 import shutil
 import subprocess
 
-EXAMPLE = pathlib.Path(__file__).resolve().parent.parent / "009_SIP" / "Ejemplo" / "bin"
+EXAMPLE = pathlib.Path(__file__).resolve().parent.parent / "SIP" / "Ejemplo" / "bin"
 
 
 def run(*numbers, folder=EXAMPLE):
