@@ -16,31 +16,30 @@ public class BuscaSIPwebservice : System.Web.Services.WebService
 {
 	public bool IsAuthenticated(string srvr, string usr, string pwd)
 	{
-		bool flag = false;
+		bool authenticated = false;
 		try
 		{
 			DirectoryEntry directoryEntry = new DirectoryEntry(srvr, usr, pwd);
 			// Reading NativeObject forces the actual bind; constructing the DirectoryEntry alone
 			// does not contact the server, so without this line any credentials would pass.
 			object nativeObject = directoryEntry.NativeObject;
-			flag = true;
+			authenticated = true;
 		}
-		catch (DirectoryServicesCOMException directoryServicesCOMException)
+		catch (DirectoryServicesCOMException)
 		{
 		}
-		catch (Exception exception)
+		catch (Exception)
 		{
 		}
-		return flag;
+		return authenticated;
 	}
 
 	[WebMethod(Description="Crea la petición XML a enviar a partir del número de SIP que queremos consultar.")]
 	protected string peticionXML(string nsip)
 	{
-		string str = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?><mensaje_peticion xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><msg_cab><conexion><aplicacion>YOUR_APP_ID</aplicacion><centro>99999</centro><IP>0.0.0.0</IP><msg_num>String</msg_num><msg_dat>2001-09-11T09:30:47</msg_dat><usuario><usua_key>YOUR_USER_KEY</usua_key><usua_nom>String</usua_nom><usua_ape1>String</usua_ape1><usua_ape2>String</usua_ape2><usua_centro>99999</usua_centro><usua_centro_descripcion>String</usua_centro_descripcion></usuario></conexion><servicio><nombre>ubu_nsip</nombre></servicio></msg_cab><cuerpo><retorno><nombre>funcioneval</nombre></retorno><nsip>"
+		return "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?><mensaje_peticion xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><msg_cab><conexion><aplicacion>YOUR_APP_ID</aplicacion><centro>99999</centro><IP>0.0.0.0</IP><msg_num>String</msg_num><msg_dat>2001-09-11T09:30:47</msg_dat><usuario><usua_key>YOUR_USER_KEY</usua_key><usua_nom>String</usua_nom><usua_ape1>String</usua_ape1><usua_ape2>String</usua_ape2><usua_centro>99999</usua_centro><usua_centro_descripcion>String</usua_centro_descripcion></usuario></conexion><servicio><nombre>ubu_nsip</nombre></servicio></msg_cab><cuerpo><retorno><nombre>funcioneval</nombre></retorno><nsip>"
 			+ SecurityElement.Escape(nsip)
 			+ "</nsip><bloque>IDEN</bloque><bloque>LOCA</bloque><bloque>ACRE</bloque><bloque>ASIG</bloque><bloque>TARJ</bloque><bloque>EXPE</bloque><bloque>BAJA</bloque><bloque>MISC</bloque><bloque>INCI</bloque></cuerpo></mensaje_peticion>";
-		return str;
 	}
 
 	[WebMethod(Description="Conecta con la base de datos del SIP y devuelve un documento XML con los datos solicitados.")]
@@ -79,29 +78,24 @@ public class BuscaSIPwebservice : System.Web.Services.WebService
 	public string busca_SIP(string SIP, string usuario, string contrasenya)
 	{
 		string address = Context.Request.UserHostAddress;
-		string str = string.Empty;
-		string usr = usuario;
-		string pwd = contrasenya;
+		string respuesta = string.Empty;
 		// Empty or null credentials get a distinct reply and are neither logged nor sent to the
 		// directory.
-		if (!string.IsNullOrEmpty(usr) && !string.IsNullOrEmpty(pwd))
+		if (!string.IsNullOrEmpty(usuario) && !string.IsNullOrEmpty(contrasenya))
 		{
 			try
 			{
 				// Binding with the caller's own credentials is the login check; a failed bind
 				// returns false rather than throwing, so only the group test below can still
 				// reject a valid user.
-				if (IsAuthenticated("LDAP://directorio.example", usr, pwd))
+				if (IsAuthenticated("LDAP://directorio.example", usuario, contrasenya))
 				{
-					AuthenticationTypes anonymous = AuthenticationTypes.Anonymous;
-					anonymous = AuthenticationTypes.Secure;
-					DirectoryEntry entry = new DirectoryEntry("LDAP://directorio.example", usr, pwd, anonymous);
+					DirectoryEntry entry = new DirectoryEntry("LDAP://directorio.example", usuario, contrasenya, AuthenticationTypes.Secure);
 					DirectorySearcher directorySearcher = new DirectorySearcher(entry);
-					directorySearcher.Filter = "samaccountname=" + EscapeLdapFilter(usr);
+					directorySearcher.Filter = "samaccountname=" + EscapeLdapFilter(usuario);
 					directorySearcher.PropertiesToLoad.Add("memberof");
 					SearchResult searchResult = directorySearcher.FindOne();
-					StringBuilder stringBuilder = new StringBuilder();
-					bool flag = false;
+					bool isMember = false;
 					foreach (string propertyName in searchResult.Properties.PropertyNames)
 					{
 						for (int i = 0; i < searchResult.Properties[propertyName].Count; ++i)
@@ -110,63 +104,62 @@ public class BuscaSIPwebservice : System.Web.Services.WebService
 							// longer group names that start with it.
 							if (searchResult.Properties[propertyName][i].ToString().StartsWith("CN=BuscaSip,"))
 							{
-								flag = true;
+								isMember = true;
 							}
 						}
 					}
-					if (!flag)
+					if (!isMember)
 					{
-						string str2 = string.Empty;
-						str2 = "[" + DateTime.Now.ToString() + "]";
-						str2 += " >>> NO PERTENECE AL GRUPO 'BUSCASIP' <<<";
-						str2 = str2 + " IP request: " + address;
-						str2 = str2 + " User: " + usr;
+						string stringaLog = string.Empty;
+						stringaLog = "[" + DateTime.Now.ToString() + "]";
+						stringaLog += " >>> NO PERTENECE AL GRUPO 'BUSCASIP' <<<";
+						stringaLog = stringaLog + " IP request: " + address;
+						stringaLog = stringaLog + " User: " + usuario;
 						StreamWriter streamWriter = new StreamWriter("C:\\Inetpub\\wwwroot\\PruebasSip\\Logs\\BuscaSipWS_Log.txt", true, Encoding.Default);
 						// Entries are upper-cased and appended to one shared file opened and
 						// closed per request.
-						streamWriter.WriteLine(str2.ToUpper());
+						streamWriter.WriteLine(stringaLog.ToUpper());
 						streamWriter.Close();
-						str = "<respuesta>USTED NO TIENE PERMISO PARA CONSULTAR ESTA BASE DE DATOS.</respuesta>";
-						return new XPathDocument(new StringReader(str)).CreateNavigator().InnerXml;
+						respuesta = "<respuesta>USTED NO TIENE PERMISO PARA CONSULTAR ESTA BASE DE DATOS.</respuesta>";
+						return new XPathDocument(new StringReader(respuesta)).CreateNavigator().InnerXml;
 					}
 				}
 				else
 				{
-					string str3 = string.Empty;
-					str3 = "[" + DateTime.Now.ToString() + "]";
-					str3 += " >>> NO AUTENTIFICADO <<<";
-					str3 = str3 + " IP request: " + address;
-					str3 = str3 + " User: " + usr;
+					string stringaLog = string.Empty;
+					stringaLog = "[" + DateTime.Now.ToString() + "]";
+					stringaLog += " >>> NO AUTENTIFICADO <<<";
+					stringaLog = stringaLog + " IP request: " + address;
+					stringaLog = stringaLog + " User: " + usuario;
 					StreamWriter streamWriter = new StreamWriter("C:\\Inetpub\\wwwroot\\PruebasSip\\Logs\\BuscaSipWS_Log.txt", true, Encoding.Default);
-					streamWriter.WriteLine(str3.ToUpper());
+					streamWriter.WriteLine(stringaLog.ToUpper());
 					streamWriter.Close();
-					str = "<respuesta>USTED NO TIENE PERMISO PARA CONSULTAR ESTA BASE DE DATOS.</respuesta>";
-					return new XPathDocument(new StringReader(str)).CreateNavigator().InnerXml;
+					respuesta = "<respuesta>USTED NO TIENE PERMISO PARA CONSULTAR ESTA BASE DE DATOS.</respuesta>";
+					return new XPathDocument(new StringReader(respuesta)).CreateNavigator().InnerXml;
 				}
 			}
-			catch (Exception exception)
+			catch (Exception)
 			{
-				str = "<respuesta>USTED NO TIENE PERMISO PARA CONSULTAR ESTA BASE DE DATOS.</respuesta>";
-				return new XPathDocument(new StringReader(str)).CreateNavigator().InnerXml;
+				respuesta = "<respuesta>USTED NO TIENE PERMISO PARA CONSULTAR ESTA BASE DE DATOS.</respuesta>";
+				return new XPathDocument(new StringReader(respuesta)).CreateNavigator().InnerXml;
 			}
 			// Reached only when the bind succeeded and the group was found; both rejection paths
 			// return inside the try block.
-			string str4 = string.Empty;
-			str4 = "[" + DateTime.Now.ToString() + "]";
-			str4 = str4 + " IP request: " + address;
-			str4 = str4 + " User: " + usuario;
-			str4 = str4 + " -> SIP=" + SIP;
+			string stringaBusqueda = string.Empty;
+			stringaBusqueda = "[" + DateTime.Now.ToString() + "]";
+			stringaBusqueda = stringaBusqueda + " IP request: " + address;
+			stringaBusqueda = stringaBusqueda + " User: " + usuario;
+			stringaBusqueda = stringaBusqueda + " -> SIP=" + SIP;
 			StreamWriter logWriter = new StreamWriter("C:\\Inetpub\\wwwroot\\PruebasSip\\Logs\\BuscaSipWS_Log.txt", true, Encoding.Default);
-			logWriter.WriteLine(str4.ToUpper());
+			logWriter.WriteLine(stringaBusqueda.ToUpper());
 			logWriter.Close();
 			string peticion = peticionXML(SIP);
-			string str5 = TestPeticion(peticion);
-			return str5;
+			return TestPeticion(peticion);
 		}
 		else
 		{
-			str = "<respuesta>FALTA ALGÚN PARÁMETRO.</respuesta>";
-			return new XPathDocument(new StringReader(str)).CreateNavigator().InnerXml;
+			respuesta = "<respuesta>FALTA ALGÚN PARÁMETRO.</respuesta>";
+			return new XPathDocument(new StringReader(respuesta)).CreateNavigator().InnerXml;
 		}
 	}
 
