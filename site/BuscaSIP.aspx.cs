@@ -85,22 +85,19 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
             lblPass.Text = Convert.ToString(this.Context.Items["pass"]);
         }
 
-        string user1 = lblUser.Text;
-        string BdUser1 = lblPass.Text;
+        string user = lblUser.Text;
+        string password = lblPass.Text;
 
         try
         {
-            AuthenticationTypes type;
-            type = AuthenticationTypes.Secure;
-
-            if (IsAuthenticated("LDAP://ldap.example", user1, BdUser1))
+            if (IsAuthenticated("LDAP://ldap.example", user, password))
             {
                 DirectoryEntry entry;
-                entry = new DirectoryEntry("LDAP://ldap.example", user1, BdUser1, type);
+                entry = new DirectoryEntry("LDAP://ldap.example", user, password, AuthenticationTypes.Secure);
                 DirectorySearcher mySearcher;
 
                 mySearcher = new DirectorySearcher(entry);
-                mySearcher.Filter = "samaccountname=" + EscapeLdapFilterValue(user1);
+                mySearcher.Filter = "samaccountname=" + EscapeLdapFilterValue(user);
                 mySearcher.PropertiesToLoad.Add("memberof");
                 SearchResult result1 = mySearcher.FindOne();
 
@@ -127,7 +124,7 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
                     stringaLog = "[" + DateTime.Now.ToString() + "]";
                     stringaLog += " >>> NO PERTENECE AL GRUPO 'BUSCASIP' <<<";
                     stringaLog += " IP request: " + requestIP;
-                    stringaLog += " User: " + user1;
+                    stringaLog += " User: " + user;
                     StreamWriter sw = new StreamWriter(@"C:\Inetpub\wwwroot\PruebasSip\Logs\BuscaSip_Log.txt", true, Encoding.Default);
                     sw.WriteLine(stringaLog.ToUpper());
                     sw.Close();
@@ -156,7 +153,7 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
                 stringaLog = "[" + DateTime.Now.ToString() + "]";
                 stringaLog += " >>> NO AUTENTIFICADO <<<";
                 stringaLog += " IP request: " + requestIP;
-                stringaLog += " User: " + user1;
+                stringaLog += " User: " + user;
                 StreamWriter sw = new StreamWriter(@"C:\Inetpub\wwwroot\PruebasSip\Logs\BuscaSip_Log.txt", true, Encoding.Default);
                 sw.WriteLine(stringaLog.ToUpper());
                 sw.Close();
@@ -182,7 +179,7 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
     {
 
         string user = lblUser.Text;
-        string BdUser = lblPass.Text;
+        string password = lblPass.Text;
 
         if (txtSip2.Text.Length == 0)
         {
@@ -190,7 +187,7 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
             return;
         }
 
-        string requestIP = HttpContext.Current.Request.UserHostAddress.ToString();
+        string requestIP = HttpContext.Current.Request.UserHostAddress;
 
         string stringaLog = string.Empty;
         stringaLog = "[" + DateTime.Now.ToString() + "]";
@@ -201,9 +198,9 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
         sw.WriteLine(stringaLog.ToUpper());
         sw.Close();
 
-        BuscaSIPwebservice k = new BuscaSIPwebservice();
+        BuscaSIPwebservice servicio = new BuscaSIPwebservice();
 
-        System.String cadena = txtSip2.Text;
+        string cadena = txtSip2.Text;
         string resultado = string.Empty;
 
 
@@ -212,7 +209,7 @@ public partial class BuscaSIP : System.Web.UI.Page, System.Web.SessionState.IReq
 
         try
         {
-            resultado = k.busca_SIP(cadena, user, BdUser);
+            resultado = servicio.busca_SIP(cadena, user, password);
 
             if (resultado == "<respuesta>USTED NO TIENE PERMISO PARA CONSULTAR ESTA BASE DE DATOS.</respuesta>")
             {

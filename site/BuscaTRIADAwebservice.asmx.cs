@@ -99,9 +99,7 @@ public class BuscaTRIADAwebservice : System.Web.Services.WebService {
         {
             if (IsAuthenticated("LDAP://directorio.example", usuarioLDAP, contrasenyaLDAP))
             {
-                AuthenticationTypes At = AuthenticationTypes.Anonymous;
-                At = AuthenticationTypes.Secure;
-                DirectoryEntry de = new DirectoryEntry("LDAP://directorio.example", usuarioLDAP, contrasenyaLDAP, At);
+                DirectoryEntry de = new DirectoryEntry("LDAP://directorio.example", usuarioLDAP, contrasenyaLDAP, AuthenticationTypes.Secure);
                 DirectorySearcher deSearch = new DirectorySearcher(de);
                 // The escaped account name stops filter characters in the user input from widening
                 // the search.
@@ -110,7 +108,6 @@ public class BuscaTRIADAwebservice : System.Web.Services.WebService {
                 // If no account matches, result is null and the next loop throws; the catch below
                 // turns that into the permission-denied answer.
                 SearchResult result = deSearch.FindOne();
-                StringBuilder sb = new StringBuilder();
 
                 Boolean tieneelPermiso = false;
 
@@ -196,22 +193,22 @@ public class BuscaTRIADAwebservice : System.Web.Services.WebService {
         if (navigator.SelectSingleNode("conexion/datasource") != null)
         {
             nav = navigator.SelectSingleNode("conexion/datasource");
-            datasource = nav.InnerXml.ToString();
+            datasource = nav.InnerXml;
         }
         if (navigator.SelectSingleNode("conexion/initialcatalog") != null)
         {
             nav = navigator.SelectSingleNode("conexion/initialcatalog");
-            initialcatalog = nav.InnerXml.ToString();
+            initialcatalog = nav.InnerXml;
         }
         if (navigator.SelectSingleNode("conexion/userid") != null)
         {
             nav = navigator.SelectSingleNode("conexion/userid");
-            userid = nav.InnerXml.ToString();
+            userid = nav.InnerXml;
         }
         if (navigator.SelectSingleNode("conexion/password") != null)
         {
             nav = navigator.SelectSingleNode("conexion/password");
-            password = nav.InnerXml.ToString();
+            password = nav.InnerXml;
         }
         conxion.ConnectionString = "Data Source=" + datasource + ";Initial Catalog=" + initialcatalog + ";User Id=" + userid + ";Password=" + password;
 
@@ -373,7 +370,7 @@ public class BuscaTRIADAwebservice : System.Web.Services.WebService {
                 return respuestaDevuelta.CreateNavigator().InnerXml;
             }
 
-            respuesta = respuesta_ds.GetXml().ToString();
+            respuesta = respuesta_ds.GetXml();
             // Reading the XML into an XPathDocument and returning InnerXml sends back the parsed
             // document rather than the raw string.
             StringReader sreader2 = new StringReader(respuesta);

@@ -78,18 +78,14 @@ public partial class _Default : System.Web.UI.Page
         {
             if (IsAuthenticated("LDAP://ldap.example", m_User, m_Password))
             {
-                AuthenticationTypes at = AuthenticationTypes.Anonymous;
-
                 //Preguntamos si el usuario pertenece al grupo.BuscaTriada
-                at = AuthenticationTypes.Secure;
-                DirectoryEntry dirEntry = new DirectoryEntry("LDAP://ldap.example", m_User, m_Password, at);
+                DirectoryEntry dirEntry = new DirectoryEntry("LDAP://ldap.example", m_User, m_Password, AuthenticationTypes.Secure);
 
                 DirectorySearcher dirSearcher = new DirectorySearcher(dirEntry);
                 dirSearcher.Filter = "samaccountname=" + EscapeLdapFilterValue(m_User);  
                 dirSearcher.PropertiesToLoad.Add("memberof");
                 SearchResult res1 = dirSearcher.FindOne();
          
-                StringBuilder result = new StringBuilder();
                 bool bExiste = false;
         
                 foreach (string key in res1.Properties.PropertyNames)
@@ -109,7 +105,6 @@ public partial class _Default : System.Web.UI.Page
                     p_Log = p_Log + " >>> NO PERTENECE AL GRUPO 'BUSCATRIADA' <<<"; 
                     p_Log = p_Log + " IP request: " + ipAddr;
                     p_Log = p_Log + " User: " + m_User;
-                    p_Log.ToUpper();
                     StreamWriter objStreamWriter = new StreamWriter("C:\\Inetpub\\wwwroot\\PruebasSip\\Logs\\BuscaTriada_Log.txt", true, System.Text.Encoding.Default);
                     objStreamWriter.WriteLine(p_Log.ToUpper());
                     objStreamWriter.Close();
@@ -124,7 +119,6 @@ public partial class _Default : System.Web.UI.Page
                     dirSearcher.PropertiesToLoad.Remove("memberof");
                     dirSearcher.PropertiesToLoad.Add("displayname");
                     res1 = dirSearcher.FindOne();
-                    result = new StringBuilder();
                     foreach (string key in res1.Properties.PropertyNames)
                     {
                         for (int i = 0; i < res1.Properties[key].Count; i++)
@@ -142,7 +136,6 @@ public partial class _Default : System.Web.UI.Page
                 p_Log = p_Log + " >>> NO AUTENTIFICADO <<<";
                 p_Log = p_Log + " IP request: " + ipAddr;
                 p_Log = p_Log + " User: " + m_User;
-                p_Log.ToUpper();
                 StreamWriter objStreamWriter = new StreamWriter("C:\\Inetpub\\wwwroot\\PruebasSip\\Logs\\BuscaTriada_Log.txt", true, System.Text.Encoding.Default);
                 objStreamWriter.WriteLine(p_Log.ToUpper());
                 objStreamWriter.Close();
@@ -157,8 +150,6 @@ public partial class _Default : System.Web.UI.Page
             return;
         }
 
-        string s = string.Empty;
-        
         SetFocus(txtSip);
     } //Page_Load
 
@@ -169,7 +160,7 @@ public partial class _Default : System.Web.UI.Page
     /// <param name="e"></param>
     protected void GridView1_Sorting(object sender, System.Web.UI.WebControls.GridViewSortEventArgs e)
     {
-        lblExprOrd.Text = e.SortExpression.ToString();
+        lblExprOrd.Text = e.SortExpression;
         EventArgs ea = new EventArgs();
         Order_And_Page(this, ea);
     }
@@ -283,7 +274,7 @@ public partial class _Default : System.Web.UI.Page
         }
 
         //Guardamos en log la búsqueda.
-        string ipAddr = HttpContext.Current.Request.UserHostAddress.ToString();
+        string ipAddr = HttpContext.Current.Request.UserHostAddress;
         string p_Log = string.Empty;
         p_Log = "[" + DateTime.Now.ToString() + "]";
         p_Log = p_Log + " IP request: " + ipAddr;
@@ -296,7 +287,6 @@ public partial class _Default : System.Web.UI.Page
         p_Log = p_Log + " DIA=" + txtDia.Text;
         p_Log = p_Log + " MES=" + txtMes.Text;
         p_Log = p_Log + " ANYO=" + txtAnyo.Text;
-        p_Log.ToUpper();
         StreamWriter objStreamWriter = new StreamWriter("C:\\Inetpub\\wwwroot\\PruebasSip\\Logs\\BuscaTriada_Log.txt", true, System.Text.Encoding.Default);
         objStreamWriter.WriteLine(p_Log.ToUpper());
         objStreamWriter.Close();
@@ -384,29 +374,29 @@ public partial class _Default : System.Web.UI.Page
 
 
             if (navMenu.SelectSingleNode("USUARIO") != null)
-            { pSIP = int.Parse(navMenu.SelectSingleNode("USUARIO").InnerXml.ToString()); }
+            { pSIP = int.Parse(navMenu.SelectSingleNode("USUARIO").InnerXml); }
             if (navMenu.SelectSingleNode("NOM") != null)
-            { pNom = navMenu.SelectSingleNode("NOM").InnerXml.ToString(); }
+            { pNom = navMenu.SelectSingleNode("NOM").InnerXml; }
             if (navMenu.SelectSingleNode("APE1") != null)
-            { pApe1 = navMenu.SelectSingleNode("APE1").InnerXml.ToString(); }
+            { pApe1 = navMenu.SelectSingleNode("APE1").InnerXml; }
             if (navMenu.SelectSingleNode("APE2") != null)
-            { pApe2 = navMenu.SelectSingleNode("APE2").InnerXml.ToString(); }
+            { pApe2 = navMenu.SelectSingleNode("APE2").InnerXml; }
             if (navMenu.SelectSingleNode("FechaNacimiento") != null)
-            { pFecnac = DateTime.Parse(navMenu.SelectSingleNode("FechaNacimiento").InnerXml.ToString()); }
+            { pFecnac = DateTime.Parse(navMenu.SelectSingleNode("FechaNacimiento").InnerXml); }
             if (navMenu.SelectSingleNode("NIF") != null)
-            { pNif = navMenu.SelectSingleNode("NIF").InnerXml.ToString(); }
+            { pNif = navMenu.SelectSingleNode("NIF").InnerXml; }
             if (navMenu.SelectSingleNode("NumSS") != null)
-            { pNumss = navMenu.SelectSingleNode("NumSS").InnerXml.ToString(); }
+            { pNumss = navMenu.SelectSingleNode("NumSS").InnerXml; }
 
 
             drow = dtbl.NewRow();
-            drow["Numero SIP"] = (object)pSIP;
-            drow["Nombre"] = (object)pNom;
-            drow["Apellido 1"] = (object)pApe1;
-            drow["Apellido 2"] = (object)pApe2;
-            drow["NIF"] = (object)pNif;
-            drow["Fecha de Nacimiento"] = (object)pFecnac;
-            drow["Numero SS"] = (object)pNumss;
+            drow["Numero SIP"] = pSIP;
+            drow["Nombre"] = pNom;
+            drow["Apellido 1"] = pApe1;
+            drow["Apellido 2"] = pApe2;
+            drow["NIF"] = pNif;
+            drow["Fecha de Nacimiento"] = pFecnac;
+            drow["Numero SS"] = pNumss;
  
             dtbl.Rows.Add(drow);
 
@@ -460,7 +450,7 @@ public partial class _Default : System.Web.UI.Page
         string ipAddr = Context.Request.UserHostAddress;
         string nSIP = grdResultado.Rows[e.NewSelectedIndex].Cells[1].Text;
         //Guardamos en log la búsqueda.
-        ipAddr = HttpContext.Current.Request.UserHostAddress.ToString();
+        ipAddr = HttpContext.Current.Request.UserHostAddress;
         string p_Log = string.Empty;
         p_Log = "[" + DateTime.Now.ToString() + "]";
         p_Log = p_Log + " IP request: " + ipAddr;
